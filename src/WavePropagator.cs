@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class WavePropagator : MonoBehaviour
+{
+    public float speed;
+
+    Transform wavePropogator;
+    // Start is called before the first frame update
+    void Start()
+    {
+        wavePropogator = GetComponent<Transform>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetButtonDown("Fire1"))
+        {
+            Vector3 mousePos = Input.mousePosition;
+            // Sets how far from the camera the clicked point is placed in the world.
+            mousePos.z = 19.3f;
+            Vector3 objectPos = Camera.main.ScreenToWorldPoint(mousePos);
+
+            Instantiate(wavePropogator, objectPos, Quaternion.identity);
+        }
+
+        Vector3 temp = wavePropogator.GetComponent<Transform>().localScale;
+        // Multiplying every frame compounds the growth: speed 1 keeps the size, above 1 grows it
+        // and below 1 shrinks it.
+        wavePropogator.GetComponent<Transform>().localScale = new Vector3(temp.x * speed, temp.y * speed, temp.z * speed);
+    }
+}
