@@ -43,9 +43,10 @@ public class DeathManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Players may appear after this object starts, so the lookups repeat while no red player
-        // has been found; the other three are looked up again only in that case.
-        if(player1 == null){
+        // Players may appear after this object starts, so the lookups repeat while no player has
+        // been found; all joined players appear together, and a dead one, being inactive, would be
+        // found as nothing, so once found they are kept.
+        if(player1 == null && player2 == null && player3 == null && player4 == null){
             player1 = GameObject.FindGameObjectWithTag("RedPlayer");
             player2 = GameObject.FindGameObjectWithTag("BluePlayer");
             player3 = GameObject.FindGameObjectWithTag("GreenPlayer");
