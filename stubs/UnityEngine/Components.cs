@@ -72,7 +72,8 @@ namespace UnityEngine.AI
     /// <summary>With no navigation mesh, the agent goes straight to its destination and stops exactly on it.</summary>
     public class NavMeshAgent : Component
     {
-        public float speed = 3.5f;
+        // Unity's default speed.
+        const float speed = 3.5f;
         Vector3? target;
 
         public Vector3 destination

@@ -118,7 +118,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1 / 60f;
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
         public static float time => frameCount * deltaTime;
     }
 

@@ -44,7 +44,7 @@ namespace UnityEngine
     {
         public string name;
         public string tag = "Untagged";
-        public bool activeSelf { get; internal set; } = true;
+        internal bool activeSelf = true;
         internal List<Component> components = new List<Component>();
 
         /// <summary>A new object joins the loaded scene, as in Unity.</summary>
@@ -56,7 +56,7 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)components[0];
-        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => activeSelf = value;
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
