@@ -18,11 +18,9 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         static HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
 
-        /// <summary>A new play session: no scene, no input, time 0.</summary>
+        /// <summary>A new play session: no input, time 0; the scene goes when the host loads one.</summary>
         public static void Reset()
         {
-            objects.Clear();
-            touching.Clear();
             Input.pressed.Clear();
             Input.axes.Clear();
             Input.mousePosition = Vector3.zero;
