@@ -29,35 +29,35 @@ public class NavMeshCam : MonoBehaviour
     {
         Debug.Log(agent.destination);
         Debug.Log(one.transform.position);
-        // Moves on to the next waypoint only when x and z match exactly; y is not compared, so
-        // waypoint heights do not matter.
-        if(agent.transform.position.x == one.transform.position.x)
-        if(agent.transform.position.z == one.transform.position.z)
+        // Moves on to the next waypoint once x and z are each within the agent's stopping distance
+        // of it, where the agent stops; y is not compared, so waypoint heights do not matter.
+        if(Mathf.Abs(agent.transform.position.x - one.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - one.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(two.transform.position);
-        if(agent.transform.position.x == two.transform.position.x)
-        if(agent.transform.position.z == two.transform.position.z)
+        if(Mathf.Abs(agent.transform.position.x - two.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - two.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(three.transform.position);  
-        if(agent.transform.position.x == three.transform.position.x)
-        if(agent.transform.position.z == three.transform.position.z)
+        if(Mathf.Abs(agent.transform.position.x - three.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - three.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(four.transform.position);  
-        if(agent.transform.position.x == four.transform.position.x)
-        if(agent.transform.position.z == four.transform.position.z)
+        if(Mathf.Abs(agent.transform.position.x - four.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - four.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(five.transform.position);  
-        if(agent.transform.position.x == five.transform.position.x)
-        if(agent.transform.position.z == five.transform.position.z)
+        if(Mathf.Abs(agent.transform.position.x - five.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - five.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(six.transform.position);  
-        if(agent.transform.position.x == six.transform.position.x)
-        if(agent.transform.position.z == six.transform.position.z)
+        if(Mathf.Abs(agent.transform.position.x - six.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - six.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(seven.transform.position);   
-        if(agent.transform.position.x == seven.transform.position.x)
-        if(agent.transform.position.z == seven.transform.position.z)
+        if(Mathf.Abs(agent.transform.position.x - seven.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - seven.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(eight.transform.position);  
-        if(agent.transform.position.x == eight.transform.position.x)
-        if(agent.transform.position.z == eight.transform.position.z)
+        if(Mathf.Abs(agent.transform.position.x - eight.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - eight.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(nine.transform.position);   
          // The last waypoint leads back to the first, closing the loop.
-         if(agent.transform.position.x == nine.transform.position.x)
-        if(agent.transform.position.z == nine.transform.position.z)
+         if(Mathf.Abs(agent.transform.position.x - nine.transform.position.x) <= agent.stoppingDistance)
+        if(Mathf.Abs(agent.transform.position.z - nine.transform.position.z) <= agent.stoppingDistance)
         agent.SetDestination(one.transform.position);   
     }
 }

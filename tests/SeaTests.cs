@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 public class SeaTests
@@ -24,16 +25,25 @@ public class SeaTests
         Play.Near(camera.position + camera.rotation * new Vector3(0, 0, 19.3f), Play.Find("Wave(Clone)").position);
         float speed = GameObject.Find("Wave").GetComponent<WavePropagator>().speed;
         Play.Near(new Vector3(1, 1, 1) * (float)Math.Pow(speed, 3), Play.Find("Wave").localScale, 0.0001f);
+        // A placed wave carries the script too, but a click places one wave only.
+        Play.More("Fire1", "Fire1");
+        Assert.Equal(3, Engine.Active().Count(o => o.name.StartsWith("Wave(Clone)")));
     }
 
     [Fact]
     public void TourGoesFromWaypointOneToNineAndBackToOne()
     {
-        Play.Lines("wait 700");
-        // NavMeshCam logs its destination, then waypoint one, on every frame.
-        var destinations = new List<string>();
-        foreach (string logged in Play.output.ToString().Split('\n').Where(l => l.StartsWith("(")).Where((l, i) => i % 2 == 0))
-            if (destinations.Count == 0 || destinations[^1] != logged) destinations.Add(logged);
-        Assert.Equal(Enumerable.Range(1, 9).Append(1).Select(i => Play.Find("Waypoint" + i).position.ToString()), destinations.Take(10));
+        // The agent stops on a waypoint, or short of it by up to its stopping distance.
+        foreach (float stoppingDistance in new[] { 0, 0.5f })
+        {
+            Play.Lines();
+            GameObject.Find("TourCam").GetComponent<NavMeshAgent>().stoppingDistance = stoppingDistance;
+            Play.More("wait 700");
+            // NavMeshCam logs its destination, then waypoint one, on every frame.
+            var destinations = new List<string>();
+            foreach (string logged in Play.output.ToString().Split('\n').Where(l => l.StartsWith("(")).Where((l, i) => i % 2 == 0))
+                if (destinations.Count == 0 || destinations[^1] != logged) destinations.Add(logged);
+            Assert.Equal(Enumerable.Range(1, 9).Append(1).Select(i => Play.Find("Waypoint" + i).position.ToString()), destinations.Take(10));
+        }
     }
 }

@@ -69,12 +69,13 @@ namespace UnityEngine
 
 namespace UnityEngine.AI
 {
-    /// <summary>With no navigation mesh, the agent goes straight to its destination and stops exactly on it.</summary>
+    /// <summary>With no navigation mesh, the agent goes straight to its destination and stops within its stopping distance of it.</summary>
     public class NavMeshAgent : Component
     {
         // Unity's default speed.
         const float speed = 3.5f;
         Vector3? target;
+        public float stoppingDistance;
 
         public Vector3 destination
         {
@@ -90,7 +91,7 @@ namespace UnityEngine.AI
 
         internal void Move()
         {
-            if (target != null) transform.position = Vector3.MoveTowards(transform.position, target.Value, speed * Time.deltaTime);
+            if (target != null && Vector3.Distance(transform.position, target.Value) > stoppingDistance) transform.position = Vector3.MoveTowards(transform.position, target.Value, speed * Time.deltaTime);
         }
     }
 }

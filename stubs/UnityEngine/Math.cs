@@ -88,6 +88,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public static float Abs(float f) => Math.Abs(f);
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
         public static float Sin(float f) => (float)Math.Sin(f);
     }
