@@ -139,7 +139,7 @@ public class PlayerAddition : MonoBehaviour
     /// already active player return false.
     /// </summary>
     bool Check(ref bool active, bool A) {
-        if (!active && A != false)
+        if (!active && A)
         {
             active = true;
             return A;
