@@ -43,7 +43,7 @@ public class PlayerMovement : MonoBehaviour
 
         // The input axes are picked by the name Instantiate gives the copy, so this only matches
         // prefabs named RedPlayer, BluePlayer, GreenPlayer and YellowPlayer.
-        if (this.transform.gameObject.name == "RedPlayer(Clone)")
+        if (this.gameObject.name == "RedPlayer(Clone)")
         {
             // The vertical axis is negated, so pushing up moves the player toward negative z.
             Vector3 move = new Vector3(Input.GetAxis("h_p1"), 0f, -Input.GetAxis("v_p1"));
@@ -53,21 +53,21 @@ public class PlayerMovement : MonoBehaviour
            // One of the two triggers is set every frame, whether moving or idle.
            if (move != Vector3.zero) GetComponent<Animator>().SetTrigger("IsMoving"); else GetComponent<Animator>().SetTrigger("IsIdle");
         }
-        else if (this.transform.gameObject.name == "BluePlayer(Clone)")
+        else if (this.gameObject.name == "BluePlayer(Clone)")
         {
             Vector3 move2 = new Vector3(Input.GetAxis("h_p2"), 0f, -Input.GetAxis("v_p2"));
 
             transform.position = transform.position + move2 * speed * Time.deltaTime;
             if (move2 != Vector3.zero) GetComponent<Animator>().SetTrigger("IsMoving"); else GetComponent<Animator>().SetTrigger("IsIdle");
         }
-        else if (this.transform.gameObject.name == "GreenPlayer(Clone)")
+        else if (this.gameObject.name == "GreenPlayer(Clone)")
         {
             Vector3 move3 = new Vector3(Input.GetAxis("h_p3"), 0f, -Input.GetAxis("v_p3"));
 
             transform.position = transform.position + move3 * speed * Time.deltaTime;
              if (move3 != Vector3.zero) GetComponent<Animator>().SetTrigger("IsMoving"); else GetComponent<Animator>().SetTrigger("IsIdle");
         }
-        else if (this.transform.gameObject.name == "YellowPlayer(Clone)")
+        else if (this.gameObject.name == "YellowPlayer(Clone)")
         {
             Vector3 move4 = new Vector3(Input.GetAxis("h_p4"), 0f, -Input.GetAxis("v_p4"));
             transform.position = transform.position + move4 * speed * Time.deltaTime;

@@ -26,9 +26,9 @@ public class WavePropagator : MonoBehaviour
             Instantiate(wavePropogator, objectPos, Quaternion.identity).GetComponent<WavePropagator>().placed = true;
         }
 
-        Vector3 temp = wavePropogator.GetComponent<Transform>().localScale;
+        Vector3 temp = wavePropogator.localScale;
         // Multiplying every frame compounds the growth: speed 1 keeps the size, above 1 grows it
         // and below 1 shrinks it.
-        wavePropogator.GetComponent<Transform>().localScale = new Vector3(temp.x * speed, temp.y * speed, temp.z * speed);
+        wavePropogator.localScale = new Vector3(temp.x * speed, temp.y * speed, temp.z * speed);
     }
 }
