@@ -13,6 +13,6 @@ public class TestMovement : MonoBehaviour
     {
         float move = Input.GetAxis("Horizontal") * Time.deltaTime;
         // Horizontal input moves this object the opposite way, at two units per second.
-        transform.Translate(new Vector3(1,0,0) * -move * 2f);
+        transform.Translate(Vector3.right * -move * 2f);
     }
 }
